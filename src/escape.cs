@@ -12,33 +12,33 @@ public class escape : MonoBehaviour {
 	public GameObject canvasQuit;
 	//int de controle
 	int prepareQuit;
-	int myint1;
-	int myint2;
-	int myint3;
+	int video;
+	int picture;
+	int freq;
 	// Use this for initialization
 	void Start () {
 		//on recupere la clé video de pub depuis le fichier locale
-		string mystring1= I2.Loc.ScriptLocalization.Get("adpartner_video");
+		string videoText= I2.Loc.ScriptLocalization.Get("adpartner_video");
 		// Convert.ToInt32 gives 0 for a null text and throws on non-numeric text, which stops
 		// Start before the later keys are stored.
-		myint1 = System.Convert.ToInt32(mystring1);
+		video = System.Convert.ToInt32(videoText);
 
 		// on l'envoie dans la clé video de player prefs
-		PlayerPrefs.SetInt ("Adpartner_video", myint1);
+		PlayerPrefs.SetInt ("Adpartner_video", video);
 	
 		//on recupere la clé picture de pub depuis le fichier locale
-		string mystring2= I2.Loc.ScriptLocalization.Get("adpartner_picture");
-		myint2 = System.Convert.ToInt32(mystring2);
+		string pictureText= I2.Loc.ScriptLocalization.Get("adpartner_picture");
+		picture = System.Convert.ToInt32(pictureText);
 
 		// on l'envoie dans la clé picture de player prefs
-		PlayerPrefs.SetInt ("Adpartner_picture", myint2);
+		PlayerPrefs.SetInt ("Adpartner_picture", picture);
 
 		//on recupere la clé de la fréquence de pub depuis le fichier locale
-		string mystring3= I2.Loc.ScriptLocalization.Get("adpartner_freq");
-		myint3 = System.Convert.ToInt32(mystring3);
+		string freqText= I2.Loc.ScriptLocalization.Get("adpartner_freq");
+		freq = System.Convert.ToInt32(freqText);
 
 		// on l'envoie dans la clé freq  de player prefs
-		PlayerPrefs.SetInt ("Adpartner_freq", myint3);
+		PlayerPrefs.SetInt ("Adpartner_freq", freq);
 	}
 	
 	// Update is called once per frame
