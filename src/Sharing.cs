@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class Sharing : MonoBehaviour
 {
-    public Sharing()
-    {
-    }
-
     private void Start()
     {
     }
