@@ -211,7 +211,7 @@ public class GameAssets : MonoBehaviour {
 		int rand = UnityEngine.Random.Range (0, 101 );
 		// Same split as ShowUnityAd: draws above Adpartner_picture go to StartApp.
 		if (rand>picture){
-			StartApp.StartAppWrapper.showAd();
+			StartAppWrapper.showAd();
 			StartAppWrapper.loadAd();
 		} else {
 			Chartboost.showInterstitial (  CBLocation.Default );
