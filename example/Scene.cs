@@ -32,10 +32,7 @@ public class Scene
 		if (words.Length == 0)
 			return;
 		if (words[0] == "escape" || words[0] == "space")
-		{
 			PlayerLoop.Press(words[0]);
-			PlayerLoop.Frame();
-		}
 		else if (words[0] == "wait")
 			PlayerLoop.Run(float.Parse(words[1]));
 		else

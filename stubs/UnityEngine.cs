@@ -70,7 +70,12 @@ namespace UnityEngine
 		static double time;
 		public static bool quit;
 
-		public static void Press(string key) { keys.Add(key); }
+		// Presses the key and runs the one frame in which it is down.
+		public static void Press(string key)
+		{
+			keys.Add(key);
+			Frame();
+		}
 
 		// Each frame: Start once on a script that has not started, then Update, then the coroutines that are due.
 		public static void Frame()

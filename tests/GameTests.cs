@@ -43,22 +43,16 @@ public class GameTests
 	void BackKey()
 	{
 		panel.SetActive(false);
-		Press("escape");
+		PlayerLoop.Press("escape");
 		Assert.True(panel.activeSelf);
 		PlayerLoop.Run(3.1f);
 		Assert.False(panel.activeSelf);
-		Press("escape");
+		PlayerLoop.Press("escape");
 		Assert.True(panel.activeSelf);
 		Assert.False(PlayerLoop.quit);
 		PlayerLoop.Run(2.9f);
-		Press("escape");
+		PlayerLoop.Press("escape");
 		Assert.True(PlayerLoop.quit);
-	}
-
-	static void Press(string key)
-	{
-		PlayerLoop.Press(key);
-		PlayerLoop.Frame();
 	}
 
 	[Fact]
@@ -163,7 +157,7 @@ public class GameTests
 		PlayerLoop.Run(2.1f);
 		Assert.True(File.Exists("testscreenshot2.png"));
 		Assert.False(File.Exists("testscreenshot3.png"));
-		Press("space");
+		PlayerLoop.Press("space");
 		Assert.True(File.Exists("testscreenshot3.png"));
 	}
 
